@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using Facebook;
 
 public class FB_SDK : MonoBehaviour {
     public static string FB_Username;

@@ -76,7 +76,7 @@ public class UIButton : MonoBehaviour {
 
 	void OnMouseUp()
 	{
-		if (CheckBox || (!CheckBox && state != ButtonState.Active && !Off)) {
+		if (CheckBox || (!CheckBox && state == ButtonState.Active && !Off)) {
 						onClickButton (gameObject);
 						ResetSprite ();
 				}

@@ -1,0 +1,2 @@
+public enum ButtonState
+{	Active,Hover,Unactive,Off	}
