@@ -65,11 +65,16 @@ public static class Host
 	{
 		string[] words = line.Trim().Split(new char[] { ' ' }, 2);
 		string rest = words.Length > 1 ? words[1] : "";
-		GameObject target = Find(rest);
-		if ((words[0] == "click" || words[0] == "hit") && target == null)
+		GameObject target = null;
+		if (words[0] == "click" || words[0] == "hit")
 		{
-			Console.WriteLine("no object " + rest);
-			return;
+			target = Find(rest);
+			string missing = target == null ? rest : words[0] == "hit" && Find("Player") == null ? "Player" : null;
+			if (missing != null)
+			{
+				Console.WriteLine("no object " + missing);
+				return;
+			}
 		}
 		switch (words[0])
 		{

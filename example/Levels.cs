@@ -72,7 +72,7 @@ public static class Levels
 		menu.RankingPanel = Make<Animator>("RankingPanel", null).transform;
 		Text("RankingNames", menu.RankingPanel);
 		Text("RankingPoints", menu.RankingPanel);
-		menu.creditsStore = Make<Animator>("Credits", null).gameObject;
+		menu.creditsStore = Make<Animator>("creditsStore", null).gameObject;
 		More_On more = Make<More_On>("More", null);
 		more.OS = new Transform[] { Make("OS0", more.transform, 0, 0).transform, Make("OS1", more.transform, 0, 0).transform };
 		more.OS[1].gameObject.SetActive(false);
@@ -82,9 +82,9 @@ public static class Levels
 	{
 		Level_Controller level = Make<Level_Controller>("Level", null);
 		level.Counter = Text("Counter", null);
-		level.MenuAnimator = Make<Animator>("PauseMenu", null);
+		level.MenuAnimator = Make<Animator>("MenuAnimator", null);
 		level.Buttons = new UIButton[] { Button("BackButton", false), Button("ReplayButton", false), Button("ShareButton", false) };
-		level.Text = Engine.Prefab(new GameObject("Popup"));
+		level.Text = Engine.Prefab(new GameObject("Text"));
 		Text("PopupText", level.Text.transform).text = "+1";
 		level.Text.transform.GetChild(0).gameObject.AddComponent<Text>();
 
@@ -121,7 +121,7 @@ public static class Levels
 
 		Background_Controller background = Make<Background_Controller>("Background", null);
 		background.Parallax = new Transform[] { Make("Parallax1", null, 0, 0).transform, Make("Parallax2", null, 0, 0).transform };
-		background.Cloud_Container = Make("Clouds", null, 0, 3).transform;
+		background.Cloud_Container = Make("Cloud_Container", null, 0, 3).transform;
 		Make("Cloud1", background.Cloud_Container, 0, 0);
 		Make("Cloud2", background.Cloud_Container, 6, 1);
 

@@ -41,7 +41,7 @@ public class MenuTests : GameTest
 	public void CreditsToggleAndBlockPlayOptionsAndRanking()
 	{
 		StartNamed("Menu");
-		Animator credits = Get<Animator>("Credits");
+		Animator credits = Get<Animator>("creditsStore");
 		Do("click CreditsButton", "click PlayButton", "click OptionsButton", "click RankingButton", "frames 1");
 		Assert.True(credits.GetBool("Active"));
 		Assert.StartsWith("level Menu", Host.Show());

@@ -13,6 +13,7 @@ public class PartsTests : GameTest
 		Get<UIButton>("StoreButton").Off = true;
 		Do("click StoreButton", "click SoundButton");
 		Assert.DoesNotContain("open url", output.ToString());
+		Assert.Equal("StoreButton unactive", Get<SpriteRenderer>("StoreButton").sprite.name);
 		Assert.False(Global_Controller.SoundsOn);
 	}
 

@@ -116,7 +116,7 @@ public class PlayTests : GameTest
 		Assert.Contains("vibrate", output.ToString());
 		Assert.Contains("analytics: Score 2", output.ToString());
 		Assert.Contains("banner: shown", output.ToString());
-		Assert.True(Get<Animator>("PauseMenu").GetCurrentAnimatorStateInfo(0).IsName("MenuLevelPause"));
+		Assert.True(Get<Animator>("MenuAnimator").GetCurrentAnimatorStateInfo(0).IsName("MenuLevelPause"));
 		Assert.Equal(2, PlayerPrefs.GetFloat("Score"));
 		Assert.Equal(2, Host.server.scores[SystemInfo.deviceUniqueIdentifier]);
 		output.GetStringBuilder().Clear();
