@@ -7,11 +7,12 @@ public class MenuTests : GameTest
 	public void FirstStartAsksForANameRefusesAnEmptyOneAndRegistersIt()
 	{
 		Host.Start("Menu", true);
-		Do("frames 2", "show", "press 625 219", "release", "click PlayButton", "click OptionsButton", "click StoreButton");
+		Do("frames 2", "show", "press 625 219", "release", "click PlayButton", "click OptionsButton", "click RankingButton", "click CreditsButton", "click StoreButton");
 		Assert.Contains("label: Please enter your name:", output.ToString());
 		Assert.Equal("", PlayerPrefs.GetString("UserName"));
 		Assert.StartsWith("level Menu", Host.Show());
-		Assert.False(Get<Animator>("OptionsPanel").GetBool("Opened"));
+		Assert.False(Get<Animator>("OptionsPanel").GetBool("Opened") || Get<Animator>("RankingPanel").GetBool("Opened"));
+		Assert.False(Get<Animator>("creditsStore").GetBool("Active"));
 		Assert.DoesNotContain("open url", output.ToString());
 		Do("type Ann", "press 625 219", "release", "frames 1");
 		Assert.Equal("Ann", PlayerPrefs.GetString("UserName"));

@@ -7,14 +7,22 @@ public class PartsTests : GameTest
 	public void APlainButtonClicksOnPressAndReleaseAnOffOneNeverACheckboxAlways()
 	{
 		StartNamed("Menu");
-		Do("click StoreButton");
-		Assert.Contains("open url", output.ToString());
-		output.GetStringBuilder().Clear();
-		Get<UIButton>("StoreButton").Off = true;
 		Do("click StoreButton", "click SoundButton");
-		Assert.DoesNotContain("open url", output.ToString());
-		Assert.Equal("StoreButton unactive", Get<SpriteRenderer>("StoreButton").sprite.name);
+		Assert.Contains("open url", output.ToString());
 		Assert.False(Global_Controller.SoundsOn);
+		GameObject go = new GameObject("OffButton");
+		go.SetActive(false);
+		go.AddComponent<SpriteRenderer>();
+		UIButton off = go.AddComponent<UIButton>();
+		off.Off = true;
+		off.spriteOff = new Sprite { name = "off" };
+		off.spriteHover = off.spriteActive = new Sprite { name = "on" };
+		bool clicked = false;
+		off.onClickButton += sender => clicked = true;
+		go.SetActive(true);
+		Do("click OffButton");
+		Assert.False(clicked);
+		Assert.Equal("off", go.GetComponent<SpriteRenderer>().sprite.name);
 	}
 
 	[Fact]

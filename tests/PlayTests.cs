@@ -60,6 +60,7 @@ public class PlayTests : GameTest
 		Host.Start("Main", true);
 		Do("frames 100", "hit Fish1");
 		Assert.Equal(-2, Global_Controller.Level.Points);
+		Assert.All(Get<Transform>("Fishes").GetComponentsInChildren<Animator>(), fish => Assert.True(fish.GetCurrentAnimatorStateInfo(0).IsName("Fish_Idle")));
 		Animator jumping = null;
 		for (int i = 0; i < 600 && jumping == null; i++)
 		{
