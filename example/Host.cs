@@ -115,6 +115,8 @@ public static class Host
 			case "show":
 				Console.WriteLine(Show());
 				break;
+			case "":
+				break;
 			default:
 				Console.WriteLine("unknown line: " + line);
 				break;
