@@ -65,11 +65,12 @@ public static class Host
 	{
 		string[] words = line.Trim().Split(new char[] { ' ' }, 2);
 		string rest = words.Length > 1 ? words[1] : "";
-		GameObject target = null;
+		GameObject target = null, player = null;
 		if (words[0] == "click" || words[0] == "hit")
 		{
 			target = Find(rest);
-			string missing = target == null ? rest : words[0] == "hit" && Find("Player") == null ? "Player" : null;
+			player = Find("Player");
+			string missing = target == null ? rest : words[0] == "hit" && player == null ? "Player" : null;
 			if (missing != null)
 			{
 				Console.WriteLine("no object " + missing);
@@ -110,7 +111,7 @@ public static class Host
 				Input.key = rest;
 				break;
 			case "hit":
-				Physics2D.Touch(Find("Player"), target);
+				Physics2D.Touch(player, target);
 				break;
 			case "show":
 				Console.WriteLine(Show());

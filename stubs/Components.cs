@@ -14,7 +14,11 @@ namespace UnityEngine
 		{
 			get
 			{
-				foreach (GameObject go in Engine.Objects()) if (go.GetComponent<Camera>() != null) return go.GetComponent<Camera>();
+				foreach (GameObject go in Engine.Objects())
+				{
+					Camera camera = go.GetComponent<Camera>();
+					if (camera != null) return camera;
+				}
 				return null;
 			}
 		}
