@@ -59,7 +59,6 @@ namespace UnityEngine
 
 		public GameObject gameObject { get { return this; } }
 		public Collider2D collider2D { get { return GetComponent<Collider2D>(); } }
-		public bool activeSelf { get { return active; } }
 
 		public void SetActive(bool value)
 		{
