@@ -107,6 +107,7 @@ public class MenuTests : GameTest
 		Do("click RankingButton", "frames 1");
 		Assert.Equal("1. Cid\n<color=yellow>2. Bob\n</color>3. Ann\n", Get<TextMesh>("RankingNames").text);
 		Assert.Equal("30\n<color=yellow>20\n</color>10\n", Get<TextMesh>("RankingPoints").text);
+		Assert.Equal(1, GameMenu.Player);
 	}
 
 	[Fact]

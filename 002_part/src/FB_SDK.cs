@@ -99,6 +99,7 @@ public class FB_SDK : MonoBehaviour {
 
         Dictionary<string,object> obj =  Facebook.MiniJSON.Json.Deserialize(result.Text) as Dictionary<string,object>;
         Debug.Log(obj);
+        if(obj == null || !obj.ContainsKey("first_name") || !obj.ContainsKey("last_name")) return;
 
         FB_Username = ((string)obj["first_name"])+" "+((string)obj["last_name"]);
     }

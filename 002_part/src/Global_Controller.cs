@@ -21,6 +21,7 @@ public static class MD5Wrapper
 		System.Security.Cryptography.MD5CryptoServiceProvider md5 =
 			new System.Security.Cryptography.MD5CryptoServiceProvider();
 		byte[] hashBytes = md5.ComputeHash(bytes);
+		md5.Clear();
 		
 		// Convert the encrypted bytes back to a string (base 16)
 		string hashString = "";

@@ -41,6 +41,7 @@ public class Ranking : MonoBehaviour {
                         GameMenu.ScoreBoard[0].text += "</color>";
                         GameMenu.ScoreBoard[1].text += "</color>";
                         }
+                    i++;
 				    GameMenu.Player = (childrenNode.Attributes[3].Value == "true") ? i-1 : GameMenu.Player;
 				    }
                 } else {

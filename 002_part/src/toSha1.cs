@@ -5,8 +5,8 @@ namespace sha1
 		public static string Sha1Sum(string strToEncrypt)
 		{
 			byte[] bytes = new System.Text.UTF8Encoding().GetBytes(strToEncrypt);
-			byte[] hashBytes = System.Security.Cryptography.SHA1.Create().ComputeHash(bytes);
-			return System.BitConverter.ToString(hashBytes).Replace("-", "").ToLower();
+			using (System.Security.Cryptography.SHA1 sha = System.Security.Cryptography.SHA1.Create())
+				return System.BitConverter.ToString(sha.ComputeHash(bytes)).Replace("-", "").ToLower();
 		}
 	}
 }
