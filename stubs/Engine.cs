@@ -57,7 +57,6 @@ namespace UnityEngine
 			Engine.roots.Add(this);
 		}
 
-		public GameObject gameObject { get { return this; } }
 		public Collider2D collider2D { get { return GetComponent<Collider2D>(); } }
 
 		public void SetActive(bool value)

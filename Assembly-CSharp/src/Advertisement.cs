@@ -35,7 +35,7 @@ public class Advertisement : MonoBehaviour {
 		desc.WP8_AdAPI = Reign.AdAPIs.AdMob;
 		desc.WP8_AdMob_UnitID = "YOUR_ADMOB_WP8_BANNER_UNIT_ID";
 		desc.WP8_AdMob_AdGravity = Reign.AdGravity.BottomCenter;
-		desc.WP8_AdMob_AdSize = global::Reign.WP8_AdMob_AdSize.WP8_AdMob_AdSize_Banner;
+		desc.WP8_AdMob_AdSize = Reign.WP8_AdMob_AdSize.WP8_AdMob_AdSize_Banner;
 		//End Common_SettingsBlock_WINDOWS_PHONE_8
 		
 		
@@ -45,7 +45,7 @@ public class Advertisement : MonoBehaviour {
 		desc.iOS_iAd_AdGravity = Reign.AdGravity.BottomCenter;
 		desc.iOS_AdMob_AdGravity = Reign.AdGravity.BottomCenter;
 		desc.iOS_AdMob_UnitID = "YOUR_ADMOB_IOS_BANNER_UNIT_ID";
-		desc.iOS_AdMob_AdSize = global::Reign.iOS_AdMob_AdSize.iOS_AdMob_AdSize_Banner;
+		desc.iOS_AdMob_AdSize = Reign.iOS_AdMob_AdSize.iOS_AdMob_AdSize_Banner;
 		//End Common_SettingsBlock_IOS
 		
 		
@@ -54,9 +54,9 @@ public class Advertisement : MonoBehaviour {
 		desc.Android_AdAPI = Reign.AdAPIs.AdMob;
 		desc.Android_AdMob_UnitID = "YOUR_ADMOB_ANDROID_BANNER_UNIT_ID";
 		desc.Android_AdMob_AdGravity = Reign.AdGravity.BottomCenter;
-		desc.Android_AdMob_AdSize = global::Reign.Android_AdMob_AdSize.Android_AdMob_AdSize_Banner;
+		desc.Android_AdMob_AdSize = Reign.Android_AdMob_AdSize.Android_AdMob_AdSize_Banner;
 		desc.Android_AmazonAds_ApplicationKey = "";
-		desc.Android_AmazonAds_AdSize = global::Reign.Android_AmazonAds_AdSize.Android_AmazonAds_AdSize_320x50;
+		desc.Android_AmazonAds_AdSize = Reign.Android_AmazonAds_AdSize.Android_AmazonAds_AdSize_320x50;
 		desc.Android_AmazonAds_AdGravity = Reign.AdGravity.BottomCenter;
 		//End Common_SettingsBlock_ANDROID
 		

@@ -59,8 +59,6 @@ public class FB_SDK : MonoBehaviour {
     public static void FB_Share(string link, string linkName, string linkDesc) {
 
         if (FB.IsLoggedIn) {
-            FacebookDelegate callback = LogCallback;
-
             FB.Feed(
                 string.Empty,
                 link,
@@ -73,7 +71,7 @@ public class FB_SDK : MonoBehaviour {
                 string.Empty,
                 string.Empty,
                 null,
-                callback
+                LogCallback
                 );
         } else
             FB_Login(true);

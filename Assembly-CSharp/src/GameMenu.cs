@@ -84,7 +84,7 @@ public class GameMenu : MonoBehaviour {
         AdsRemovalButton.onClickButton += AdsRemovalButton_onClickButton;
         RatingButton.onClickButton += RatingButton_onClickButton;
 
-        creditsStoreAnim = creditsStore.gameObject.GetComponent<Animator>();
+        creditsStoreAnim = creditsStore.GetComponent<Animator>();
 
         MusicButton.SetSprite(Global_Controller.MusicOn);
         SoundButton.SetSprite(Global_Controller.SoundsOn);

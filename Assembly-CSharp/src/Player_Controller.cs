@@ -67,7 +67,7 @@ public class Player_Controller : MonoBehaviour {
 				stop=true;
 				// Removing the trigger's collider keeps Finish from firing twice.
 				Destroy(Coll.gameObject.collider2D);
-				GA.API.Design.NewEvent("Score", (System.Nullable<float>)Global_Controller.Level.Points, transform.position);
+				GA.API.Design.NewEvent("Score", Global_Controller.Level.Points, transform.position);
 			}
 	}
 
