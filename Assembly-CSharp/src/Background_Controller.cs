@@ -26,14 +26,14 @@ public class Background_Controller : MonoBehaviour {
 				// Wraps a layer back by 32.768 once it passes -40.96 so the tiling repeats.
 				if(Parallax[i].localPosition.x<=-40.96f)
 					Parallax[i].Translate (32.768f,0,0);
-				else Parallax[i].Translate( ( ((-i)*0.5f-1) )/60-Speed,0,0);
+				else Parallax[i].Translate((-i*0.5f-1)/60-Speed,0,0);
 			}
 			// Starts at 1 because GetComponentsInChildren includes the container itself at index
 			// 0.
 			for(int i=1;i<Clouds.Length;++i)
 			{
 			if(Clouds[i].position.x<-ScreenWidth)
-				Clouds[i].Translate ((ScreenWidth*3),0,0);
+				Clouds[i].Translate (ScreenWidth*3,0,0);
 			else Clouds[i].Translate (-0.04f-Speed,0,0);
 			}
 		}

@@ -24,7 +24,7 @@ public class Iceberg_Controller : MonoBehaviour {
 				if(Icebergs[i]!=null)	Icebergs[i].LocalUpdate(Speed);
 				else Icebergs.RemoveAt(i);
 			}
-			NextIcebergDistance-=(Speed);
+			NextIcebergDistance-=Speed;
 
 		
 		
@@ -37,7 +37,7 @@ public class Iceberg_Controller : MonoBehaviour {
 			                                       Random.Range (-4.9f,-4.6f)),Quaternion.identity) as GameObject).GetComponent<Iceberg>());
 			// Gap is 9 to 12 scaled by 0.8 plus Points/40, capped at 1.2; at 10 points a base of
 			// 10 gives 10.5.
-			NextIcebergDistance=(Random.Range(0,4)+9)    *Mathf.Min((0.8f+(Global_Controller. Level.Points /40)),1.2f);
+			NextIcebergDistance=(Random.Range(0,4)+9)*Mathf.Min(0.8f+Global_Controller.Level.Points/40,1.2f);
 		}
 		
 	

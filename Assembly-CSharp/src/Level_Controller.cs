@@ -95,15 +95,15 @@ public class Level_Controller : MonoBehaviour {
 	{
 		Global_Controller.Replays++;
 		// Replays also counts scene loads, including this reload.
-		if(Global_Controller.Replays>5+0)
+		if(Global_Controller.Replays>5)
 		{
 			Achievements.IncrementAchievement(10,1);
 		}
-		if(Global_Controller.Replays>10+0)
+		if(Global_Controller.Replays>10)
 		{
 			Achievements.IncrementAchievement(11,1);
 		}
-		if(Global_Controller.Replays>20+0)
+		if(Global_Controller.Replays>20)
 		{
 			Achievements.IncrementAchievement(12,1);
 		}
