@@ -108,7 +108,7 @@ public class GameMenu : MonoBehaviour {
 
 	void OnGUI () {
 		
-		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3((float)Screen.width / 832, (float)Screen.height / 499, 1));
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3((float)Screen.width / 832, (float)Screen.height / 499, 1));
 
         if (PlayerPrefs.GetString("UserName", string.Empty) == string.Empty) {
             MenuDisabled = true;
@@ -242,7 +242,7 @@ public class GameMenu : MonoBehaviour {
         ScorePos += ScoreForce;
         ScoreForce *= 0.9f;
 
-        if (ScorePos.y < 0){ ScorePos = new Vector2(0, 0); }
+        if (ScorePos.y < 0){ ScorePos = Vector2.zero; }
         if (ScorePos.y > 600 - ScoreBounds.height){ ScorePos = new Vector2(0, 600 - ScoreBounds.height); }
 
 	    if(Input.GetKeyUp(KeyCode.Escape))

@@ -29,7 +29,7 @@ public class HelpPanelSlider : MonoBehaviour {
         if (Input.GetMouseButtonUp(0)) {
             Pressed = false;
             float Tmp = 9;
-            for (int i = 0; i < 5; i++) {
+            for (int i = 0; i < Pos.Length; i++) {
                 if (Mathf.Abs(Button.localPosition.x - Pos[i]) < Tmp) {
                     Tmp = Mathf.Abs(Button.localPosition.x - Pos[i]);
                     _Pos = i;

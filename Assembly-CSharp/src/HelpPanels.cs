@@ -43,7 +43,7 @@ public class HelpPanels : MonoBehaviour {
 		}
 		else if (Timer != -1) {
 			Alpha -= Time.deltaTime;
-			for(int i=0;i<2;i++)
+			for(int i=0;i<Panels.Length;i++)
 			{
 				Panels[i].renderer.material.color = new Color(1,1,1,Alpha);
 			}

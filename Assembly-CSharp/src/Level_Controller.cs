@@ -119,7 +119,7 @@ public class Level_Controller : MonoBehaviour {
 	
 	void OnGUI()
 	{
-		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(1f, 1f, 1f));
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, Vector3.one);
 	}
 	/// <summary>
 	/// b true means a share request: no pause menu, no saved score, always reports and posts the
