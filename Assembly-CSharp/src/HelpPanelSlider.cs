@@ -28,10 +28,10 @@ public class HelpPanelSlider : MonoBehaviour {
             Button.localPosition = new Vector3(Mathf.MoveTowards(Button.localPosition.x, Pos[_Pos], Time.deltaTime*5), 0, -0.1f);
         if (Input.GetMouseButtonUp(0)) {
             Pressed = false;
-            float Tmp = 9;
+            float Nearest = 9;
             for (int i = 0; i < Pos.Length; i++) {
-                if (Mathf.Abs(Button.localPosition.x - Pos[i]) < Tmp) {
-                    Tmp = Mathf.Abs(Button.localPosition.x - Pos[i]);
+                if (Mathf.Abs(Button.localPosition.x - Pos[i]) < Nearest) {
+                    Nearest = Mathf.Abs(Button.localPosition.x - Pos[i]);
                     _Pos = i;
                 }
             }

@@ -29,8 +29,8 @@ public class Iceberg : MonoBehaviour {
 		}
 	}
 	
-	void OnTriggerEnter2D(Collider2D colid) {
-		if (colid.tag.Equals("BorderLeft") ){
+	void OnTriggerEnter2D(Collider2D coll) {
+		if (coll.tag.Equals("BorderLeft") ){
 			Destroy(gameObject);
 		}
 	}

@@ -122,10 +122,10 @@ public class Level_Controller : MonoBehaviour {
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, Vector3.one);
 	}
 	/// <summary>
-	/// b true means a share request: no pause menu, no saved score, always reports and posts the
+	/// share true means a share request: no pause menu, no saved score, always reports and posts the
 	/// share.
 	/// </summary>
-	public void Finish(bool b=false)
+	public void Finish(bool share=false)
 	{
 		if(Advertisement.banner!=null)
 		{
@@ -134,17 +134,17 @@ public class Level_Controller : MonoBehaviour {
 			
 		}
 		Finished=true;
-		if(!b)
+		if(!share)
 			MenuAnimator.Play("MenuLevelPause");
 		// Reports only on a new best, except that sharing always reports the current points.
-		if(Points>PlayerPrefs.GetFloat("Score") || b)
+		if(Points>PlayerPrefs.GetFloat("Score") || share)
 		{
 			Ranking.ReportScore((int)Points);
-			if(!b)
+			if(!share)
 				PlayerPrefs.SetFloat("Score",Points);
 			if(FB.IsLoggedIn)
 			{
-				if(b) FB_SDK.FB_Share("https://www.facebook.com/apps/application.php?id=YOUR_FACEBOOK_APP_ID", "New score!", "I've scored "+Points.ToString()+" points in Icy Jump! Can you beat me?");
+				if(share) FB_SDK.FB_Share("https://www.facebook.com/apps/application.php?id=YOUR_FACEBOOK_APP_ID", "New score!", "I've scored "+Points.ToString()+" points in Icy Jump! Can you beat me?");
 				// On a new best the score was just saved, so this compares equal and still posts.
 				if(Points>=PlayerPrefs.GetFloat("Score"))
 				{
