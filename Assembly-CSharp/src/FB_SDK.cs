@@ -99,6 +99,6 @@ public class FB_SDK : MonoBehaviour {
         Debug.Log(obj);
         if(obj == null || !obj.ContainsKey("first_name") || !obj.ContainsKey("last_name")) return;
 
-        FB_Username = ((string)obj["first_name"])+" "+((string)obj["last_name"]);
+        FB_Username = (string)obj["first_name"]+" "+(string)obj["last_name"];
     }
 }
